@@ -1,0 +1,4 @@
+public class CAdvertisementManager
+{
+    public bool mbOpenForm;
+}

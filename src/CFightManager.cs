@@ -1,0 +1,4 @@
+public static class CFightManager
+{
+    public static int PlayerWarType;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+public class CFightUI : UnityEngine.MonoBehaviour
+{
+    public static CFightUI Instance;
+    public CFightStausUI FightStausUI;
+}

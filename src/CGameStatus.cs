@@ -1,0 +1,5 @@
+using Game.Type;
+public class CGameStatus
+{
+    public E_LoadingStatus LoadingStatus;
+}

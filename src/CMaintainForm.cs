@@ -1,0 +1,5 @@
+public class CMaintainForm : CBaseForm
+{
+    public bool mbShowMSMsg;
+    public string mMsg;
+}

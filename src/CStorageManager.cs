@@ -1,0 +1,5 @@
+using Game.Type.Thing;
+public class CStorageManager
+{
+    public CThing[] CupBoardItem;
+}

@@ -1,0 +1,5 @@
+using Game.Type;
+public class CTrafficTool
+{
+    public E_TrafficWay WayKind;
+}

@@ -1,0 +1,5 @@
+using System;
+public class CUI_TaskViewForm : CBaseForm
+{
+    public void RefreshShowObj() { throw new System.NotImplementedException("TODO"); }
+}

@@ -1,0 +1,8 @@
+namespace Game.Const
+{
+    public enum E_BScWord : ushort
+    {
+        SkNormalSw,
+        SpiritualOfChange,
+    }
+}

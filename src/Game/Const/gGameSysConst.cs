@@ -1,0 +1,7 @@
+namespace Game.Const
+{
+    public static class gGameSysConst
+    {
+        public static int[,] GrowNpcRebornVal;
+    }
+}

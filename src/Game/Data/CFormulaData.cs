@@ -1,0 +1,7 @@
+namespace Game.Data
+{
+    public class CFormulaData
+    {
+        public COneFormulaData Current;
+    }
+}

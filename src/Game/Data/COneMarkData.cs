@@ -1,0 +1,8 @@
+namespace Game.Data
+{
+    public class COneMarkData
+    {
+        public ushort ID;
+        public ushort BitID;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Game.Data
+{
+    public class COneSkillData
+    {
+        public ushort Key;
+        public string Name;
+    }
+}

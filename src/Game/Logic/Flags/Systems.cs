@@ -1,0 +1,7 @@
+namespace Game.Logic.Flags
+{
+    public static class Systems
+    {
+        public static byte[] SwitchFlagAry;
+    }
+}

@@ -1,0 +1,4 @@
+namespace Game.Type
+{
+    public delegate void ProcOfVoid();
+}

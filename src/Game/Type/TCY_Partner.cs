@@ -1,0 +1,6 @@
+namespace Game.Type
+{
+    public struct TCY_Partner
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+public class UIPanel : UnityEngine.MonoBehaviour
+{
+    public int depth { get; set; }
+    public float alpha { get; set; }
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+public class UISprite : UnityEngine.MonoBehaviour
+{
+    public string spriteName { get; set; }
+}

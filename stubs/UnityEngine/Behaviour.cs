@@ -1,0 +1,7 @@
+namespace UnityEngine
+{
+    public class Behaviour : UnityEngine.Component
+    {
+        public bool enabled { get; set; }
+    }
+}

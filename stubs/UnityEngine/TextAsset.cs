@@ -1,0 +1,7 @@
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        public string text { get; }
+    }
+}

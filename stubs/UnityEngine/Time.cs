@@ -1,0 +1,7 @@
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float deltaTime { get; }
+    }
+}
