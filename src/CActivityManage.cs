@@ -2,5 +2,11 @@ using System;
 using Game.Type;
 public static class CActivityManage
 {
-    public static void OnSetBitMissionSetPKSign(E_PKSign sign) { throw new System.NotImplementedException("TODO"); }
+    // The PK match-making queue the player is in (None when not queued).
+    public static E_PKSign PKSign { get; private set; }
+
+    public static void OnSetBitMissionSetPKSign(E_PKSign sign)
+    {
+        PKSign = sign;
+    }
 }

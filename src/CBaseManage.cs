@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
-public class CBaseManage : UnityEngine.MonoBehaviour
+public abstract class CBaseManage : UnityEngine.MonoBehaviour
 {
-    public virtual void ResetOnLogout() { throw new System.NotImplementedException("TODO"); }
+    // Each manager clears its own state when the player logs out.
+    public abstract void ResetOnLogout();
 }

@@ -1,6 +1,16 @@
-using System;
+// The confuse-stone form (a screen outside these files; UIHandle leaves it unset): it keeps the quantity
+// of each bag slot it shows, in step with the bag.
 public class CConfuseStoneForm : CBaseForm
 {
-    public bool GetVisible() { throw new System.NotImplementedException("TODO"); }
-    public void FreshStoneInfo(byte idx) { throw new System.NotImplementedException("TODO"); }
+    private int[] m_iQuant = new int[51];
+
+    public bool GetVisible()
+    {
+        return Visible;
+    }
+
+    public void FreshStoneInfo(byte idx)
+    {
+        m_iQuant[idx] = WL.InGamePlayer.Thing[idx].Quant;
+    }
 }

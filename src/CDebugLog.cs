@@ -1,6 +1,13 @@
 using System;
 public class CDebugLog
 {
-    public void AddErrLog(string msg) { throw new System.NotImplementedException("TODO"); }
-    public void AddErrLog(object sender, Exception err) { throw new System.NotImplementedException("TODO"); }
+    public void AddErrLog(string msg)
+    {
+        Console.Error.WriteLine("[error] " + msg);
+    }
+
+    public void AddErrLog(object sender, Exception err)
+    {
+        AddErrLog(sender.GetType().Name + ": " + err);
+    }
 }

@@ -1,5 +1,8 @@
 using System;
 public class CGameAnalytics
 {
-    public void SetLevel(byte lv) { throw new System.NotImplementedException("TODO"); }
+    public void SetLevel(byte lv)
+    {
+        AnalyticsService.ReportLevel(lv);
+    }
 }

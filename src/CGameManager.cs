@@ -1,5 +1,10 @@
 using Game.Connect;
+using Game.Data;
+using Game.Logic;
+using Game.Type;
 using UnityEngine;
+// The start: what the Unity scene holds. On Awake it loads the data, creates the game's parts under
+// its own object and the in-game player, and joins them through WL.
 public class CGameManager : UnityEngine.MonoBehaviour
 {
     public CMapManage MapManage;
@@ -20,4 +25,45 @@ public class CGameManager : UnityEngine.MonoBehaviour
     public CLostPropertyManager LostPropertyManager;
     public CPetRebornManager PetRebornManager;
     public CPotentialEnergyManager PotentialEnergyManager;
+
+    private void Awake()
+    {
+        WL.GameManager = this;
+        WL.DebugLog = new CDebugLog();
+        DataMgrs.Load();
+        NowScene.Load();
+        gameObject.AddComponent<AudioSource>();
+        DefaultFont = new Font();
+        FConnect = new CBaseConnect();
+        CurrGameStatus = new CGameStatus();
+        MovieDataMgr = new CMovieDataMgr();
+        StorageManager = new CStorageManager();
+        EventManage = new CEventManage();
+        ThingManage = new CThingManage();
+        GameAnalytics = new CGameAnalytics();
+        FlyMsgManager = new CFlyMsgManager();
+        AdvertisementManager = new CAdvertisementManager();
+        HumManage = gameObject.AddComponent<CHumManage>();
+        PetCareerManager = gameObject.AddComponent<CPetCareerManager>();
+        OnlineLotteryManager = gameObject.AddComponent<COnlineLotteryManager>();
+        MissionGuide = gameObject.AddComponent<CMissionGuide>();
+        LostPropertyManager = gameObject.AddComponent<CLostPropertyManager>();
+        PetRebornManager = gameObject.AddComponent<CPetRebornManager>();
+        PotentialEnergyManager = gameObject.AddComponent<CPotentialEnergyManager>();
+
+        GameObject oMap = new GameObject("Map");
+        oMap.transform.parent = transform;
+        MapManage = oMap.AddComponent<CMapManage>();
+        GameObject oUIRoot = new GameObject("UI");
+        oUIRoot.transform.parent = transform;
+        UIHandle.CreateForms(oUIRoot);
+
+        // The player's shown object stands on the map; its Role is on the same object.
+        GameObject oPlayer = new GameObject("Player");
+        oPlayer.transform.parent = oMap.transform;
+        CRoleAction oRole = oPlayer.AddComponent<CRoleAction>();
+        WL.InGamePlayer = oPlayer.AddComponent<Cplayer>();
+        WL.InGamePlayer.Role = oRole;
+        CurrGameStatus.LoadingStatus = E_LoadingStatus.Complete;
+    }
 }

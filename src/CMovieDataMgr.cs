@@ -1,6 +1,10 @@
 using System;
 using Game.Type;
+// Stands in for the movie player: it names the movie it plays.
 public class CMovieDataMgr
 {
-    public void CallPlayMovie(string movie, E_MovieState state) { throw new System.NotImplementedException("TODO"); }
+    public void CallPlayMovie(string movie, E_MovieState state)
+    {
+        Console.WriteLine("[movie] " + movie);
+    }
 }

@@ -1,5 +1,6 @@
 using Game.Type.Thing;
+// The home storage; the cupboard has 10 slots, 1..10 (index 0 spare), like the other home boxes.
 public class CStorageManager
 {
-    public CThing[] CupBoardItem;
+    public CThing[] CupBoardItem = new CThing[11];
 }

@@ -1,5 +1,10 @@
-using System;
+// The compound (crafting) form; it has no view here: it keeps which bag slots 0..50 are selected.
 public class CUI_ComPoundForm : CBaseForm
 {
-    public void ItemBgSprClose(byte idx) { throw new System.NotImplementedException("TODO"); }
+    private bool[] m_bItemBgSpr = new bool[51];
+
+    public void ItemBgSprClose(byte idx)
+    {
+        m_bItemBgSpr[idx] = false;
+    }
 }

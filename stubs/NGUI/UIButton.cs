@@ -1,7 +1,12 @@
+// Stand-in for NGUI's UIButton: a click runs its onClick delegates.
 using System.Collections.Generic;
-using UnityEngine;
 public class UIButton : UnityEngine.MonoBehaviour
 {
-    public List<EventDelegate> onClick;
-    public void Click() { throw new System.NotImplementedException("TODO"); }
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+
+    public void Click()
+    {
+        foreach (EventDelegate d in onClick.ToArray())
+            d.Execute();
+    }
 }

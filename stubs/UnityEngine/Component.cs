@@ -1,10 +1,29 @@
-using System;
+// Stand-in for the Unity engine's Component: a part of a GameObject.
 namespace UnityEngine
 {
-    public class Component : UnityEngine.Object
+    public class Component : Object
     {
-        public GameObject gameObject { get; }
-        public Transform transform { get; }
-        public T GetComponent<T>() { throw new System.NotImplementedException("TODO"); }
+        public GameObject gameObject { get; internal set; }
+
+        public Transform transform
+        {
+            get { return gameObject.transform; }
+        }
+
+        public override string name
+        {
+            get { return gameObject.name; }
+            set { gameObject.name = value; }
+        }
+
+        public T GetComponent<T>()
+        {
+            return gameObject.GetComponent<T>();
+        }
+
+        internal override void DoDestroy()
+        {
+            gameObject.m_Components.Remove(this);
+        }
     }
 }

@@ -1,6 +1,7 @@
+// Stand-in for the Unity engine's Font: a TrueType font.
 namespace UnityEngine
 {
-    public class Font : UnityEngine.Object
+    public class Font : Object
     {
     }
 }

@@ -1,7 +1,8 @@
+// Stand-in for the Unity engine's TextAsset: a text file loaded from Resources.
 namespace UnityEngine
 {
     public class TextAsset : Object
     {
-        public string text { get; }
+        public string text { get; internal set; }
     }
 }

@@ -1,14 +1,60 @@
-using System;
+// Stand-in for the Unity engine's Transform: place and parent of a GameObject (no rotation or scale).
+using System.Collections.Generic;
 namespace UnityEngine
 {
-    public class Transform : UnityEngine.Component
+    public class Transform : Component
     {
+        internal readonly List<Transform> m_Children = new List<Transform>();
+        private Transform m_Parent;
+
         public Vector3 localPosition { get; set; }
-        public Vector3 position { get; set; }
-        public Transform parent { get; set; }
-        public Transform Find(string n) { throw new System.NotImplementedException("TODO"); }
-        public Vector3 TransformVector(Vector3 vector) { throw new System.NotImplementedException("TODO"); }
-            public int childCount { get; }
-        public Transform GetChild(int index) { throw new System.NotImplementedException("TODO"); }
-}
+
+        public Vector3 position
+        {
+            get { return m_Parent is null ? localPosition : m_Parent.position + localPosition; }
+            set { localPosition = m_Parent is null ? value : value - m_Parent.position; }
+        }
+
+        // Re-parenting keeps the world position, as the engine does.
+        public Transform parent
+        {
+            get { return m_Parent; }
+            set
+            {
+                Vector3 vWorld = position;
+                m_Parent?.m_Children.Remove(this);
+                m_Parent = value;
+                value?.m_Children.Add(this);
+                position = vWorld;
+            }
+        }
+
+        public int childCount
+        {
+            get { return m_Children.Count; }
+        }
+
+        public Transform GetChild(int index)
+        {
+            return m_Children[index];
+        }
+
+        // Finds a descendant by a path of child names ("Bg_WholeKeyBoard/Btn_do"), or null.
+        public Transform Find(string n)
+        {
+            Transform t = this;
+            foreach (string strName in n.Split('/'))
+            {
+                t = t.m_Children.Find(c => c.name == strName);
+                if (t is null)
+                    return null;
+            }
+            return t;
+        }
+
+        public Vector3 TransformVector(Vector3 vector)
+        {
+            return vector;
+        }
+    }
 }

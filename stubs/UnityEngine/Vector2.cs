@@ -1,11 +1,17 @@
-using System;
+// Stand-in for the Unity engine's Vector2.
 namespace UnityEngine
 {
     public struct Vector2
     {
         public float x;
         public float y;
-        public Vector2(float x, float y) { throw new System.NotImplementedException("TODO"); }
+
+        public Vector2(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
+
         public static Vector2 zero { get; }
     }
 }

@@ -2,20 +2,21 @@ namespace Game.Connect
 {
     public enum E_CSCode : byte
     {
-        Normal,
-        Music,
+        Normal = 1,
+        Music = 2,
     }
 
     public enum E_CSMusicCode : byte
     {
-        SetPlayer,
+        SetPlayer = 1,
     }
 
     public enum E_CSNormalCode : byte
     {
-        DO_FISHING,
-        UNDO_FISHING,
-        AUTO_GATHER,
+        DO_FISHING = 1,
+        UNDO_FISHING = 2,
+        AUTO_GATHER = 3,
+        CHANGE_POSE = 4,
     }
 
     public enum E_PacketReadType

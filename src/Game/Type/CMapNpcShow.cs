@@ -1,9 +1,16 @@
-using System;
+using Game.Connect;
 using UnityEngine;
 namespace Game.Type
 {
+    // The shown object of a map NPC (a gathering point).
     public class CMapNpcShow : UnityEngine.MonoBehaviour
     {
-        public void OutCallClickDo() { throw new System.NotImplementedException("TODO"); }
+        // As a click on the point: the player faces it and asks the server to gather there.
+        public void OutCallClickDo()
+        {
+            TMapNpc oNpc = GetComponent<TMapNpc>();
+            WL.InGamePlayer.Direction2(oNpc.MapX, oNpc.MapY);
+            WL.GameManager.FConnect.SedMessage((byte)E_CSCode.Normal, (byte)E_CSNormalCode.AUTO_GATHER, CBaseConnect.IntToChar(oNpc.Index));
+        }
     }
 }

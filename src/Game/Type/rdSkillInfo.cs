@@ -1,10 +1,14 @@
-using System;
 namespace Game.Type
 {
     public struct rdSkillInfo
     {
         public byte Lv;
         public int Exp;
-        public void Clear() { throw new System.NotImplementedException("TODO"); }
+
+        public void Clear()
+        {
+            Lv = 0;
+            Exp = 0;
+        }
     }
 }

@@ -2,6 +2,7 @@ namespace Game.Logic.Flags
 {
     public static class Systems
     {
-        public static byte[] SwitchFlagAry;
+        // Switch 13 at 2 hides the other players' names.
+        public static byte[] SwitchFlagAry = new byte[14];
     }
 }

@@ -2,13 +2,13 @@ namespace Game.Type.Role
 {
     public enum E_HumKind
     {
-        Player,
-        Players,
+        Player = 0,
+        Players = 1,
     }
 
     public enum E_TeamStatus
     {
-        Lonely,
-        Member,
+        Lonely = 0,
+        Member = 1,
     }
 }

@@ -1,8 +1,10 @@
-using System;
 namespace Game.Type.Thing
 {
     public class CThing : Game.Type.Thing.CBaseThing
     {
-        public byte DelItem(byte quant) { throw new System.NotImplementedException("TODO"); }
+        public byte DelItem(byte quant)
+        {
+            return (byte)TakeOut(quant);
+        }
     }
 }
