@@ -1,7 +1,8 @@
 using UnityEngine;
 using Game.Utility;
 
-// The short pop-up message (view Form_AC_shortMsg): shows a text, then hides after its time.
+// The short pop-up message (view Form_AC_shortMsg): shows a text, then hides after its time
+// (0 seconds: it stays until the next message, as the match-making notices need).
 public class CAC_shortMsgForm : CBaseForm
 {
     private UILabel m_Label_Msg;
@@ -21,7 +22,7 @@ public class CAC_shortMsgForm : CBaseForm
 
     private void Update()
     {
-        if (Visible)
+        if (Visible && m_fRemainSecs > 0f)
         {
             m_fRemainSecs -= Time.deltaTime;
             if (m_fRemainSecs <= 0f)

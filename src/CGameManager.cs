@@ -29,6 +29,8 @@ public class CGameManager : UnityEngine.MonoBehaviour
     private void Awake()
     {
         WL.GameManager = this;
+        // The scene's UI root (NGUI's UIRoot): a pixel of the 960 x 640 screen is 2 / 640 world units.
+        transform.localScale = new Vector3(2f / 640, 2f / 640, 2f / 640);
         WL.DebugLog = new CDebugLog();
         DataMgrs.Load();
         NowScene.Load();

@@ -123,10 +123,13 @@ public class CMainForm : CBaseForm
     #endregion
 
     #region 状态列表
-    // The list button is lit while the list holds a line.
+    // The list button is lit while any of the player's power-ups is on.
     public void RefreshPowerUpListBtn()
     {
-        m_Spr_PowerUpListBtn.spriteName = m_PowerUpList.Count > 0 ? "Btn_PowerUpList_Light" : "Btn_PowerUpList_Dark";
+        Cplayer oPlayer = WL.InGamePlayer;
+        bool bOn = oPlayer.isExpDBUse == 1 || oPlayer.GetExpPotionMul > 0 || oPlayer.isUseLuckyGrass || oPlayer.isSIUse == 1
+            || oPlayer.isReserveExp || oPlayer.isMercenary || oPlayer.AttrAddPlusKind != 0 || oPlayer.IsUseWoodManExpDouble;
+        m_Spr_PowerUpListBtn.spriteName = bOn ? "Btn_PowerUpList_Light" : "Btn_PowerUpList_Dark";
     }
 
     // A kind's new text replaces its old line.

@@ -47,12 +47,14 @@ public class COtherPlayer : CBasePlayer
         else if (NameLabel == null && WL.GameManager.MapManage)
         {
             // The panel is parented to the map so it scrolls with it; the tween is added once and
-            // moves the whole panel in world space.
+            // moves the whole panel in world space. A new tween runs at once (to (0,0,0) for 1 s),
+            // so it is stopped until NameLabelTo starts it.
             NamePanel = NGUITools.AddChild<UIPanel>(WL.GameManager.MapManage.gameObject);
 
             if (m_SprTweenPos == null)
                 m_SprTweenPos = NamePanel.gameObject.AddComponent<TweenPosition>();
             m_SprTweenPos.worldSpace = true;
+            m_SprTweenPos.enabled = false;
 
             NameLabel = NGUITools.AddChild<UILabel>(NamePanel.gameObject);
             NameLabel.transform.localPosition = new Vector3(0, 88);            
@@ -106,6 +108,7 @@ public class COtherPlayer : CBasePlayer
                 if(m_fWaitRefreshCD == 0)
                 {
                     Role.DoCheckShow(CMap.PlayerSeenRect);
+                    m_fWaitRefreshCD += Time.deltaTime;
                 }
                 else
                 {

@@ -1231,8 +1231,6 @@ public class Cplayer : CBasePlayer
 
         Cplayer _player = WL.InGamePlayer;
         iQuantBuf = iQuant;
-        // Without byInsPos, a full bag gives idx 0 on every pass and iQuantBuf never shrinks, so
-        // this loop only ends when space exists for the whole quantity.
         while (iQuantBuf != 0)
         {
 
@@ -1263,6 +1261,7 @@ public class Cplayer : CBasePlayer
             else
             {
                 UIHandle.AC_shortMsgForm.showMsg("身上物品己达上限,无法再新增", 2f);
+                break;
             }
         }
         // This flag is set on the in-game player, not necessarily this instance.
@@ -1494,8 +1493,6 @@ public class Cplayer : CBasePlayer
     {
         try
         {
-            // tLv is read before the switch, so the Lv case recomputes max HP and SP with the
-            // level from before the change.
             int tLv = GetAttr(E_AttrKind.TrueLv);
             COneSkillData skilldata;
             int SkillKey = 0;
@@ -1588,6 +1585,7 @@ public class Cplayer : CBasePlayer
                     }
                     byte OLv = Lv;
                     Lv = Convert.ToByte(Num);
+                    tLv = GetAttr(E_AttrKind.TrueLv);
                     MaxHp = gGameRuleFunc.CalcMaxHp(tLv, Con, EMHpEx, SpringHp, RideMHpEx);
                     MaxSp = gGameRuleFunc.CalcMaxSp(tLv, Wis, EMSpEx, SpringSp, 0);
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Transform: place and parent of a GameObject (no rotation or scale).
+// Stand-in for the Unity engine's Transform: place, scale and parent of a GameObject (no rotation).
 using System.Collections.Generic;
 namespace UnityEngine
 {
@@ -8,11 +8,22 @@ namespace UnityEngine
         private Transform m_Parent;
 
         public Vector3 localPosition { get; set; }
+        public Vector3 localScale { get; set; } = Vector3.one;
+
+        public Vector3 lossyScale
+        {
+            get { return m_Parent is null ? localScale : Vector3.Scale(m_Parent.lossyScale, localScale); }
+        }
 
         public Vector3 position
         {
-            get { return m_Parent is null ? localPosition : m_Parent.position + localPosition; }
-            set { localPosition = m_Parent is null ? value : value - m_Parent.position; }
+            get { return m_Parent is null ? localPosition : m_Parent.position + m_Parent.TransformVector(localPosition); }
+            set
+            {
+                Vector3 v = m_Parent is null ? value : value - m_Parent.position;
+                Vector3 s = m_Parent is null ? Vector3.one : m_Parent.lossyScale;
+                localPosition = new Vector3(v.x / s.x, v.y / s.y, v.z / s.z);
+            }
         }
 
         // Re-parenting keeps the world position, as the engine does.
@@ -54,7 +65,7 @@ namespace UnityEngine
 
         public Vector3 TransformVector(Vector3 vector)
         {
-            return vector;
+            return Vector3.Scale(lossyScale, vector);
         }
     }
 }

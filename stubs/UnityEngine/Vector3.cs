@@ -20,6 +20,12 @@ namespace UnityEngine
         }
 
         public static Vector3 zero { get; }
+        public static Vector3 one { get; } = new Vector3(1f, 1f, 1f);
+
+        public static Vector3 Scale(Vector3 a, Vector3 b)
+        {
+            return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
+        }
 
         public static Vector3 operator +(Vector3 a, Vector3 b)
         {

@@ -12,6 +12,7 @@ namespace Game.BaseMap
         private UISprite m_Model;
         private UILabel m_Name;
         private ushort m_wNpcID;
+        private string m_strName;
         private E_Pose m_ePose;
         private int m_iDir;
 
@@ -38,7 +39,7 @@ namespace Game.BaseMap
             go.transform.parent = parent;
             go.transform.localPosition = new Vector3(x, -y);
             CNpcAction oAction = go.AddComponent<CNpcAction>();
-            oAction.m_Name.text = name;
+            oAction.m_strName = name;
             oAction.SetNameShow(showName);
             return oAction;
         }
@@ -58,20 +59,32 @@ namespace Game.BaseMap
         public void SetNameShow(bool show)
         {
             m_Name.gameObject.SetActive(show);
+            ShowName();
         }
 
         public void BeforeStartSet(object npcData, ushort a, ushort npcId, bool b, string name)
         {
             m_wNpcID = npcId;
-            m_Name.text = name;
+            m_strName = name;
+            ShowName();
         }
 
         // An empty name shows the NPC table's name.
         public void UpdateFNPCInfo(ushort npcId, int lv, string name)
         {
             m_wNpcID = npcId;
-            m_Name.text = string.IsNullOrEmpty(name) ? DataMgrs.NpcData.GetName(npcId) : name;
+            m_strName = string.IsNullOrEmpty(name) ? DataMgrs.NpcData.GetName(npcId) : name;
+            ShowName();
             RefreshModel();
+        }
+
+        // The label carries the name only while the name is shown (the pet career form hides it).
+        private void ShowName()
+        {
+            if (m_Name.gameObject.activeSelf)
+            {
+                m_Name.text = m_strName;
+            }
         }
 
         private void RefreshModel()
