@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 using Game.Logic;
 using Game.Type;
 using UnityEngine;
@@ -10,12 +10,11 @@ public class CMap
     private string m_strMusic;
     private string[] m_strBlocks;
 
-    // Row cells: Scene, Music, Spring, Block.
-    public CMap(string[] strCells)
+    public CMap(Dictionary<string, string> row)
     {
-        m_strMusic = strCells[1];
-        IsSpring = strCells[2] == "1";
-        m_strBlocks = strCells[3].Split('/');
+        m_strMusic = row["Music"];
+        IsSpring = row["Spring"] == "1";
+        m_strBlocks = row["Block"].Split('/');
     }
 
     public static Rect PlayerSeenRect

@@ -21,7 +21,8 @@ namespace Game.Data
         }
 
         // Resources/Data/<name>.txt: tab-separated, the first line names the columns.
-        private static List<Dictionary<string, string>> ReadTable(string strName)
+        // Also read by NowScene (the scene and map-NPC tables).
+        internal static List<Dictionary<string, string>> ReadTable(string strName)
         {
             List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
             string[] strLines = Resources.Load<TextAsset>("Data/" + strName).text.Replace("\r", "").Split('\n', StringSplitOptions.RemoveEmptyEntries);

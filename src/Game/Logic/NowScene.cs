@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using Game.Data;
 using Game.Type;
 using UnityEngine;
 namespace Game.Logic
@@ -20,15 +20,14 @@ namespace Game.Logic
         public static void Load()
         {
             m_Maps = new Dictionary<ushort, CMap>();
-            foreach (string[] strCells in ReadRows("Scene"))
+            foreach (Dictionary<string, string> row in DataMgrs.ReadTable("Scene"))
             {
-                m_Maps[ushort.Parse(strCells[0])] = new CMap(strCells);
+                m_Maps[ushort.Parse(row["Scene"])] = new CMap(row);
             }
-            // Idx, X, Y
             m_NpcRows = new Dictionary<int, Vector2>();
-            foreach (string[] strCells in ReadRows("MapNpc"))
+            foreach (Dictionary<string, string> row in DataMgrs.ReadTable("MapNpc"))
             {
-                m_NpcRows[int.Parse(strCells[0])] = new Vector2(float.Parse(strCells[1]), float.Parse(strCells[2]));
+                m_NpcRows[int.Parse(row["Idx"])] = new Vector2(float.Parse(row["X"]), float.Parse(row["Y"]));
             }
             m_Npcs = new Dictionary<int, TMapNpc>();
         }
@@ -63,16 +62,6 @@ namespace Game.Logic
             oNpc.CurrentShowObj = go.AddComponent<CMapNpcShow>();
             m_Npcs[idx] = oNpc;
             return oNpc;
-        }
-
-        // The rows of a tab-separated table with a header line.
-        private static IEnumerable<string[]> ReadRows(string strName)
-        {
-            string[] strLines = Resources.Load<TextAsset>("Data/" + strName).text.Replace("\r", "").Split('\n', StringSplitOptions.RemoveEmptyEntries);
-            for (int i = 1; i < strLines.Length; i++)
-            {
-                yield return strLines[i].Split('\t');
-            }
         }
     }
 }
