@@ -13,7 +13,7 @@ public static class CBankThingManage
         CBankThing[] bank = WL.InGamePlayer.BankThing;
         for (int i = 1; i <= 50; i++)
         {
-            if (bank[i].ID == itemId && bank[i].Quant > 0 && (!canOverlap || bank[i].Quant < byte.MaxValue))
+            if (bank[i].ID == itemId && bank[i].Quant > 0 && (!canOverlap || bank[i].Quant < CBaseThing.C_MaxStack))
             {
                 return i;
             }

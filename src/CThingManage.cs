@@ -5,14 +5,14 @@ public class CThingManage
 {
     /// <summary>
     /// The first slot holding the item, 0 if none; with canOverlap only a stack that can still take
-    /// more (below byte.MaxValue, the stack limit of CBaseThing.AddItem).
+    /// more (below CBaseThing.C_MaxStack).
     /// </summary>
     public byte FindIDX(int itemId, bool canOverlap)
     {
         CThing[] things = WL.InGamePlayer.Thing;
         for (int i = 1; i <= 50; i++)
         {
-            if (things[i].ID == itemId && things[i].Quant > 0 && (!canOverlap || things[i].Quant < byte.MaxValue))
+            if (things[i].ID == itemId && things[i].Quant > 0 && (!canOverlap || things[i].Quant < CBaseThing.C_MaxStack))
             {
                 return (byte)i;
             }

@@ -5,6 +5,8 @@ namespace Game.Type.Thing
 {
     public class CBaseThing : UnityEngine.ScriptableObject
     {
+        // A stack's limit: the bag moves and removes quantities per slot as bytes (DelItem(byte) returns byte).
+        public const int C_MaxStack = byte.MaxValue;
         public ushort ID;
         public int Quant;
         public byte Damage;
@@ -50,8 +52,7 @@ namespace Game.Type.Thing
 
         /// <summary>
         /// An empty slot takes any item; a slot holding the same stackable item takes more. One slot
-        /// holds one non-stackable item, or a stack of at most byte.MaxValue (the bag moves and removes
-        /// quantities per slot as bytes: DelItem(byte) returns byte).
+        /// holds one non-stackable item, or a stack of at most C_MaxStack.
         /// </summary>
         public int AddItem(int id, int quant, byte damage, byte elm, byte elmValue, ushort magicSparId, double availTime, int durable, ushort firing, byte beatLv, byte differ, ushort modeling, byte saddleBeatLv, ushort getItemId, ushort enhanceLv)
         {
@@ -60,7 +61,7 @@ namespace Game.Type.Thing
             {
                 return 0;
             }
-            int iAdd = Math.Min(quant, (bOverlap ? byte.MaxValue : 1) - Quant);
+            int iAdd = Math.Min(quant, (bOverlap ? C_MaxStack : 1) - Quant);
             if (iAdd <= 0)
             {
                 return 0;
