@@ -6,7 +6,7 @@ public class PetCareerTests
 {
     static string Text(string strSide, string strLabel)
     {
-        return WL.GameManager.transform.Find("UI/CUI_PetCareerForm/Form_PetCareer/" + strSide + "/" + strLabel).GetComponent<UILabel>().text;
+        return TestGame.Label(UIHandle.PetCareerForm, strSide + "/" + strLabel);
     }
 
     [Fact]

@@ -35,6 +35,12 @@ public static class TestGame
         Frames(1);
     }
 
+    // The text of the label at that path in a form's view.
+    public static string Label(CBaseForm form, string path)
+    {
+        return form.FShowObj.transform.Find(path).GetComponent<UILabel>().text;
+    }
+
     public static void Frames(int count)
     {
         for (int i = 0; i < count; i++) EngineLoop.Frame(0.05f);

@@ -4,8 +4,7 @@ using Xunit;
 
 public class TimedEffectTests
 {
-    static string Label(CBaseForm f, string path) => f.FShowObj.transform.Find(path).GetComponent<UILabel>().text;
-    static string Msg() => Label(UIHandle.AC_shortMsgForm, "Label_Msg");
+    static string Msg() => TestGame.Label(UIHandle.AC_shortMsgForm, "Label_Msg");
 
     [Fact]
     public void NoticesGoToTheListOrAShortMessage()
@@ -21,15 +20,15 @@ public class TimedEffectTests
         TestGame.Click("Form_Main/Btn_PowerUpList");
         TestGame.Recv(77, 123, 1, 0x5A, 0);
         Assert.True(p.isReserveExp);
-        Assert.Equal("梦守丹剩馀时间：1时30分", Label(main, "Go_PowerUpList/Label_PowerUpList"));
+        Assert.Equal("梦守丹剩馀时间：1时30分", TestGame.Label(main, "Go_PowerUpList/Label_PowerUpList"));
         Assert.Equal("佣兵有效时间: 1天1小时又30分", Msg());
         // 74/120 space flag 5: the inn for 50 hours, in the chat.
         TestGame.Recv(74, 120, 5, 2, 50, 0, 0, 0);
-        Assert.Equal("额外空间: (旅店) 已开启, 有效时间:2天2时", Label(UIHandle.ChatMsgForm, "Label_Chat"));
+        Assert.Equal("额外空间: (旅店) 已开启, 有效时间:2天2时", TestGame.Label(UIHandle.ChatMsgForm, "Label_Chat"));
         Assert.True(p.isUseRoomCompact);
         // 70/7 10: the maintenance notice "維護\n結束" (Big5) with its line break.
         TestGame.Recv(70, 7, 10, 10, 0xBA, 0xFB, 0xC5, 0x40, 0x5C, 0x6E, 0xB5, 0xB2, 0xA7, 0xF4);
-        Assert.Equal("維護\n結束", Label(UIHandle.MaintainForm, "Label_Msg"));
+        Assert.Equal("維護\n結束", TestGame.Label(UIHandle.MaintainForm, "Label_Msg"));
         // 70/13 key 1: track 3 "BGM003" plays; another key sends the saved choice.
         TestGame.Recv(70, 13, 1, 3, 0, 0, 0, 'B', 'G', 'M', '0', '0', '3');
         Assert.Equal("BGM003", WL.GameManager.GetComponent<AudioSource>().clip.name);
