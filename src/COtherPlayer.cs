@@ -233,7 +233,7 @@ public class COtherPlayer : CBasePlayer
             // to the object's current position for the next step.
             OldPos = FollowNamePos[0];
             FollowNamePos[0] = FollowNameObj.transform.localPosition;
-            NameNewPos = WL.GameManager.MapManage.transform.TransformVector(OldPos);
+            NameNewPos = WL.GameManager.MapManage.transform.TransformPoint(OldPos);
             NameLabelTo(NameNewPos);
         }
         catch (System.Exception ex)

@@ -207,10 +207,9 @@ public class CPetRebornManager : MonoBehaviour
             if (flagid > 0)
             {
                 byte iDegreeFlagVal = (byte)WL.GameManager.HumManage.DetectBitMission(flagid);
-                // Integer division happens before CeilToInt, so an odd cost rounds down. Example:
-                // 5 becomes 2, not 3.
+                // Half the cost, rounded up: 5 becomes 3.
                 if (iDegreeFlagVal == 1)
-                    iRebornCost = Mathf.CeilToInt(iRebornCost / 2);
+                    iRebornCost = Mathf.CeilToInt(iRebornCost / 2f);
             }
         }
         string strTalk = "为这位伙伴祈祷让他复活需要花费" + iRebornCost.ToString() + "颗星星，请问是否愿意？";

@@ -614,8 +614,7 @@ public class Cplayer : CBasePlayer
         return 0;
     }
     /// <summary>
-    /// Returns the first free slot, or 0 when none is free or MissionCount has reached 200. The
-    /// scan stops before 200, so only slots 1..199 are handed out by this search.
+    /// Returns the first free slot of 1..200, or 0 when none is free or MissionCount has reached 200.
     /// </summary>
     public int GetMissionSpace()
     {
@@ -623,7 +622,7 @@ public class Cplayer : CBasePlayer
         {
             return 0;
         }
-        for (int i = 1; i < 200; i++)
+        for (int i = 1; i <= 200; i++)
         {
             if (Mission[i].ID == 0)
             {

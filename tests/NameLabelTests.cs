@@ -35,7 +35,8 @@ public class NameLabelTests
         oPanel = oHum.GetComponent<COtherPlayer>().NamePanel;
         Assert.Equal(new Vector3(200, -150), oPanel.transform.localPosition);
 
-        // 71/2: it walks to (300, 150); past 40 units the label glides after it.
+        // 71/2: with the map scrolled, it walks to (300, 150); past 40 units the label glides after it.
+        oMap.localPosition = new Vector3(-64, 32);
         TestGame.Recv(71, 2, 0x21, 0x4E, 0, 0, 0x2C, 1, 150, 0);
         TestGame.Frames(12);
         Assert.Equal(new Vector3(300, -150), oHum.localPosition);

@@ -67,5 +67,10 @@ namespace UnityEngine
         {
             return Vector3.Scale(lossyScale, vector);
         }
+
+        public Vector3 TransformPoint(Vector3 point)
+        {
+            return position + TransformVector(point);
+        }
     }
 }
