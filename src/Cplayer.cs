@@ -638,7 +638,7 @@ public class Cplayer : CBasePlayer
     /// </summary>
     public int AddMission(ushort wMissionID, byte byQuant)
     {
-        bool iSet = false;
+        bool bSet = false;
         if (wMissionID == 0)
         {
             return 0;
@@ -657,16 +657,16 @@ public class Cplayer : CBasePlayer
                     Mission[iMsnIdx].ModifyQuantity(byQuant, false);
                     MissionCount++;
                     BolChgMsn = true;
-                    iSet = true;
+                    bSet = true;
                 }
             }
         }
         else
         {
             Mission[iMsnIdx].ModifyQuantity(byQuant, false);
-            iSet = true;
+            bSet = true;
         }
-        if (iSet)
+        if (bSet)
         {
             if ((UIHandle.CooperateFightForm != null) && UIHandle.CooperateFightForm.mbFormIsOpen)
             {
@@ -808,22 +808,22 @@ public class Cplayer : CBasePlayer
         {
             return 0;
         }
-        int topBuff = FindMission(wMissionID);
-        if (topBuff <= 0)
+        int iMsnIdx = FindMission(wMissionID);
+        if (iMsnIdx <= 0)
         {
             return 0;
         }
-        if (Mission[topBuff].Quantity >= byQuant)
+        if (Mission[iMsnIdx].Quantity >= byQuant)
         {
-            Mission[topBuff].ModifyQuantity(-byQuant, false);
-            if (Mission[topBuff].Quantity == 0)
+            Mission[iMsnIdx].ModifyQuantity(-byQuant, false);
+            if (Mission[iMsnIdx].Quantity == 0)
             {
                 // The guard keeps the unsigned counter from wrapping below zero.
                 if (MissionCount > 0)
                 {
                     MissionCount--;
                 }
-                Mission[topBuff].SetID(0);
+                Mission[iMsnIdx].SetID(0);
                 BolChgMsn = true;
 
                 if (UIHandle.UI_TaskViewForm)
@@ -838,7 +838,7 @@ public class Cplayer : CBasePlayer
                     }
                 }
             }
-            return topBuff;
+            return iMsnIdx;
         }
         else
         {
@@ -851,11 +851,11 @@ public class Cplayer : CBasePlayer
     /// </summary>
     public int FreeMission(ushort wMissionID)
     {
-        int topBuff = FindMission(wMissionID);
-        if (topBuff > 0)
+        int iMsnIdx = FindMission(wMissionID);
+        if (iMsnIdx > 0)
         {
-            Mission[topBuff].SetID(0);
-            Mission[topBuff].ModifyQuantity(0, true);
+            Mission[iMsnIdx].SetID(0);
+            Mission[iMsnIdx].ModifyQuantity(0, true);
             BolChgMsn = true;
             if (UIHandle.UI_TaskViewForm)
             {
@@ -868,7 +868,7 @@ public class Cplayer : CBasePlayer
                     WL.GameManager.MissionGuide.OnPlayerInfoChangeCheck();
                 }
             }
-            return topBuff;
+            return iMsnIdx;
         }
         else
         {
@@ -877,10 +877,10 @@ public class Cplayer : CBasePlayer
     }
     public byte GetMissionStep(ushort wMissionID)
     {
-        int topBuff = FindMission(wMissionID);
-        if (topBuff > 0)
+        int iMsnIdx = FindMission(wMissionID);
+        if (iMsnIdx > 0)
         {
-            return Mission[topBuff].Quantity;
+            return Mission[iMsnIdx].Quantity;
         }
         else
         {
@@ -995,20 +995,20 @@ public class Cplayer : CBasePlayer
     /// </summary>
     public void DelItem(ushort uItemID, byte byItemQuant)
     {
-        byte imaxIdx;
+        byte byRemainQuant;
         byte i = 0;
-        imaxIdx = byItemQuant;
-        while (imaxIdx != 0)
+        byRemainQuant = byItemQuant;
+        while (byRemainQuant != 0)
         {
             i = WL.GameManager.ThingManage.FindIDX(uItemID, false);
             if (i == 0)
             {
                 break;
             }
-            byte DelQuant = Thing[i].DelItem(imaxIdx);
+            byte DelQuant = Thing[i].DelItem(byRemainQuant);
             // DelQuant is the amount actually taken from this slot, which can be less than
             // requested when the slot holds fewer.
-            imaxIdx = (byte)(imaxIdx - DelQuant);
+            byRemainQuant = (byte)(byRemainQuant - DelQuant);
             UIHandle.UI_ItemForm.ItemGrid.RemoveItem(i, DelQuant);
             if (Thing[i].Quant == 0)
             {
@@ -1085,15 +1085,15 @@ public class Cplayer : CBasePlayer
                 aAddQuant = BankThing[Idx1].AddItem(aid, iQuantBuf, aDamage, aElm, aElmValue, aMagicSparId, aAvailTime, aDurable, aFiring, aBeatLv, aDiffer, aModeling, bySaddleBeatLv, aGetItemID, wEnhanceLv);
                 BankThing[Idx1].HeadIdx = (byte)Idx1;
                 int ThingSizeX = DataMgrs.ItemData.GetOneItem(aid).ItemW;
-                int THingSizeY = DataMgrs.ItemData.GetOneItem(aid).ItemH;
+                int ThingSizeY = DataMgrs.ItemData.GetOneItem(aid).ItemH;
                 // The bank is 5 cells wide. A larger item stamps its head index on every cell it
                 // covers. For Idx1 = 7 and a 2x2 item, columns 2..3 and rows 2..3 give cells 7, 8,
                 // 12 and 13.
-                if ((ThingSizeX != 1) || (THingSizeY != 1))
+                if ((ThingSizeX != 1) || (ThingSizeY != 1))
                 {
                     for (int i = Idx1 % 5; i <= Idx1 % 5 + ThingSizeX - 1; i++)
                     {
-                        for (int j = Idx1 / 5 + 1; j <= Idx1 / 5 + THingSizeY; j++)
+                        for (int j = Idx1 / 5 + 1; j <= Idx1 / 5 + ThingSizeY; j++)
                         {
                             BankThing[(j - 1) * 5 + i].HeadIdx = (byte)Idx1;
                         }
@@ -1133,12 +1133,12 @@ public class Cplayer : CBasePlayer
                 aAddQuant = BankThing[Idx1].AddItem(aThing.ID, iQuantBuf, aThing.Damage, aThing.Element, aThing.ElementValue, aThing.MagicSparId, aThing.AvailTime, aThing.Durable, aThing.Firing, aThing.BeatLv, aThing.Differ, aThing.Modeling, aThing.SaddleBeatLv, aThing.GetItemID, aThing.EnhanceLv);
                 BankThing[Idx1].HeadIdx = (byte)Idx1;
                 int ThingSizeX = DataMgrs.ItemData.GetOneItem(aThing.ID).ItemW;
-                int THingSizeY = DataMgrs.ItemData.GetOneItem(aThing.ID).ItemH;
-                if ((ThingSizeX != 1) || (THingSizeY != 1))
+                int ThingSizeY = DataMgrs.ItemData.GetOneItem(aThing.ID).ItemH;
+                if ((ThingSizeX != 1) || (ThingSizeY != 1))
                 {
                     for (int i = Idx1 % 5; i <= Idx1 % 5 + ThingSizeX - 1; i++)
                     {
-                        for (int j = Idx1 / 5 + 1; j <= Idx1 / 5 + THingSizeY; j++)
+                        for (int j = Idx1 / 5 + 1; j <= Idx1 / 5 + ThingSizeY; j++)
                         {
                             BankThing[(j - 1) * 5 + i].HeadIdx = (byte)Idx1;
                         }
@@ -1176,12 +1176,12 @@ public class Cplayer : CBasePlayer
             iDecQuant = BankThing[Idx1].DelItem(iQuantBuf);
             BankThing[Idx1].HeadIdx = 0;
             int ThingSizeX = DataMgrs.ItemData.GetOneItem(aid).ItemW;
-            int THingSizeY = DataMgrs.ItemData.GetOneItem(aid).ItemH;
-            if ((ThingSizeX != 1) || (THingSizeY != 1))
+            int ThingSizeY = DataMgrs.ItemData.GetOneItem(aid).ItemH;
+            if ((ThingSizeX != 1) || (ThingSizeY != 1))
             {
                 for (int i = Idx1 % 5; i <= Idx1 % 5 + ThingSizeX - 1; i++)
                 {
-                    for (int j = Idx1 / 5 + 1; j <= Idx1 / 5 + THingSizeY; j++)
+                    for (int j = Idx1 / 5 + 1; j <= Idx1 / 5 + ThingSizeY; j++)
                     {
                         BankThing[(j - 1) * 5 + i].HeadIdx = 0;
                     }
@@ -1781,22 +1781,22 @@ public class Cplayer : CBasePlayer
     /// </summary>
     public byte IsChangeShow(int Gid)
     {
-        byte imaxIdx = 0;
-        if (Gid == 0) return imaxIdx;
+        byte byShowIdx = 0;
+        if (Gid == 0) return byShowIdx;
         switch (Gid)
         {
             case 2331:
             case 3331:
             case 4331:
             case 5331:
-                imaxIdx = 2;
-                return imaxIdx;
+                byShowIdx = 2;
+                return byShowIdx;
             case 2232:
             case 3232:
             case 4232:
             case 5232:
-                imaxIdx = 1;
-                return imaxIdx;
+                byShowIdx = 1;
+                return byShowIdx;
             case 2332:
             case 2333:
             case 2334:
@@ -1833,10 +1833,10 @@ public class Cplayer : CBasePlayer
             case 5377:
             case 5378:
             case 5379:
-                imaxIdx = 6;
-                return imaxIdx;
+                byShowIdx = 6;
+                return byShowIdx;
             default:
-                return imaxIdx;
+                return byShowIdx;
         }
     }
     #endregion
@@ -1924,10 +1924,10 @@ public class Cplayer : CBasePlayer
     #region 技能区
     public ushort DebugGetPlayerRandomSkill()
     {
-        int imaxIdx = this.SkillIDList.Count;
-        if (imaxIdx == 0)
+        int iSkillCount = this.SkillIDList.Count;
+        if (iSkillCount == 0)
             return 0;
-        int iTarIdx = UnityEngine.Random.Range(0, imaxIdx);
+        int iTarIdx = UnityEngine.Random.Range(0, iSkillCount);
         return SkillIDList[iTarIdx];
     }
     #endregion
