@@ -56,7 +56,7 @@ public class CLostPropertyManager : MonoBehaviour
     /// <summary>
     /// Fixed charge shown in the reclaim-success message; the amount is not read from the packet.
     /// </summary>
-    public const int Waif_Point_20 = 20;
+    public const int C_ReclaimCost = 20;
 
     /// <summary>
     /// 伺服器設定的唯一ID，檢索針對mLostEquipInfoList的陳列編號
@@ -168,10 +168,9 @@ public class CLostPropertyManager : MonoBehaviour
     /// <param name="iPos"></param>
     private void ShowBuyMsg(string strPacket, ref int iPos)
     {
-        int iUseLV = Waif_Point_20;
         UInt16 wItemID = CBaseConnect.PacketReadOne<UInt16>(strPacket, ref iPos);
         string strName = DataMgrs.ItemData.GetName(wItemID);
-        UIHandle.AC_shortMsgForm.showMsg(string.Concat("提领失物 [FF0000]", strName, "[FFFFFF] 成功，扣除绿钻:", iUseLV.ToString()), 2.0f);
+        UIHandle.AC_shortMsgForm.showMsg(string.Concat("提领失物 [FF0000]", strName, "[FFFFFF] 成功，扣除绿钻:", C_ReclaimCost.ToString()), 2.0f);
     }
 
     /// <summary>
