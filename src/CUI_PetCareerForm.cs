@@ -261,14 +261,14 @@ public class CUI_PetCareerForm : CBaseForm
     {
         string sParma;
         sParma = CBaseConnect.ByteToChar(1);
-        WL.GameManager.FConnect.SedMessage((byte)23, (byte)123, sParma);
+        WL.GameManager.FConnect.SedMessage(23, 123, sParma);
     }
 
     private void DoCareer()
     {
         string sParma;
         sParma = CBaseConnect.ByteToChar(2);
-        WL.GameManager.FConnect.SedMessage((byte)23, (byte)123, sParma);
+        WL.GameManager.FConnect.SedMessage(23, 123, sParma);
     }
 
     /// <summary>
@@ -451,7 +451,7 @@ public class CUI_PetCareerForm : CBaseForm
         {
             g_Func.SetGOActive(m_RoleObjInfoList[iAryIdx].m_NpcAction.gameObject, true);
 
-            m_RoleObjInfoList[iAryIdx].m_NpcAction.BeforeStartSet(null, (ushort)0, (UInt16)wNpcID, false, " ");
+            m_RoleObjInfoList[iAryIdx].m_NpcAction.BeforeStartSet(null, 0, wNpcID, false, " ");
             m_RoleObjInfoList[iAryIdx].m_NpcAction.UpdateFNPCInfo(wNpcID, 0, System.String.Empty);
         }
         

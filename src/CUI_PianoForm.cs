@@ -185,37 +185,37 @@ public class CUI_PianoForm : CBaseForm
 
     private void Play_do()
     {
-        Play_Key((byte)1);
+        Play_Key(1);
     }
 
     private void Play_re()
     {
-        Play_Key((byte)2);
+        Play_Key(2);
     }
 
     private void Play_mi()
     {
-        Play_Key((byte)3);
+        Play_Key(3);
     }
 
     private void Play_fa()
     {
-        Play_Key((byte)4);
+        Play_Key(4);
     }
 
     private void Play_sol()
     {
-        Play_Key((byte)5);
+        Play_Key(5);
     }
 
     private void Play_la()
     {
-        Play_Key((byte)6);
+        Play_Key(6);
     }
 
     private void Play_ci()
     {
-        Play_Key((byte)7);
+        Play_Key(7);
     }
 
     /// <summary>
@@ -225,6 +225,6 @@ public class CUI_PianoForm : CBaseForm
     private void Play_Key(byte bykey)
     {
         PlayPianoSound(bykey);
-        WL.GameManager.FConnect.SedMessage((byte)62, (byte)57, CBaseConnect.ByteToChar(bykey));
+        WL.GameManager.FConnect.SedMessage(62, 57, CBaseConnect.ByteToChar(bykey));
     }
 }

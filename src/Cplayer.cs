@@ -772,9 +772,9 @@ public class Cplayer : CBasePlayer
         // This runs after the bit write, so DetectBitMission sees the new value. The sign is
         // cleared only when neither the single nor the team queue is still marked and a matching
         // cancel was requested above.
-        if (WL.GameManager.HumManage.DetectBitMission(DataMgrs.MarkData.FindOne((ushort)50013).BitID) == 0)
+        if (WL.GameManager.HumManage.DetectBitMission(DataMgrs.MarkData.FindOne(50013).BitID) == 0)
         {
-            if (WL.GameManager.HumManage.DetectBitMission(DataMgrs.MarkData.FindOne((ushort)50017).BitID) == 0 && clsPKsign)
+            if (WL.GameManager.HumManage.DetectBitMission(DataMgrs.MarkData.FindOne(50017).BitID) == 0 && clsPKsign)
             {
                 CActivityManage.OnSetBitMissionSetPKSign(E_PKSign.None);
                 UIHandle.AC_shortMsgForm.showMsg("取消撮合", 0f);
@@ -1626,27 +1626,27 @@ public class Cplayer : CBasePlayer
                     Honor = (byte)Num;
                     break;
                 case E_AttrKind.EAtk:
-                    EAtkEx = (int)Num;
+                    EAtkEx = Num;
                     break;
                 case E_AttrKind.EDef:
-                    EDefEx = (int)Num;
+                    EDefEx = Num;
                     break;
                 case E_AttrKind.EMAtk:
-                    EMAtkEx = (int)Num;
+                    EMAtkEx = Num;
                     break;
                 case E_AttrKind.ESpd:
-                    ESpdEx = (int)Num;
+                    ESpdEx = Num;
                     break;
                 case E_AttrKind.EMHp:
-                    EMHpEx = (int)Num;
+                    EMHpEx = Num;
                     MaxHp = gGameRuleFunc.CalcMaxHp(tLv, Con, EMHpEx, SpringHp, RideMHpEx);
                     break;
                 case E_AttrKind.EMSp:
-                    EMSpEx = (int)Num;
+                    EMSpEx = Num;
                     MaxSp = gGameRuleFunc.CalcMaxSp(tLv, Wis, EMSpEx, SpringSp, 0);
                     break;
                 case E_AttrKind.EMDef:
-                    EMDefEx = (int)Num;
+                    EMDefEx = Num;
                     break;
                 case E_AttrKind.Skill:
                     skilldata = DataMgrs.SkillData.FindOne((ushort)(Attr_Param));
@@ -1701,22 +1701,22 @@ public class Cplayer : CBasePlayer
                     Spd = (ushort)Num;
                     break;
                 case E_AttrKind.PetAidAtk:
-                    RideAtkEx = (int)Num;
+                    RideAtkEx = Num;
                     break;
                 case E_AttrKind.PetAidDef:
-                    RideDefEx = (int)Num;
+                    RideDefEx = Num;
                     break;
                 case E_AttrKind.PetAidMAtk:
-                    RideMAtkEx = (int)Num;
+                    RideMAtkEx = Num;
                     break;
                 case E_AttrKind.PetAidMDef:
-                    RideMDefEx = (int)Num;
+                    RideMDefEx = Num;
                     break;
                 case E_AttrKind.PetAidSpd:
-                    RideSpdEx = (int)Num;
+                    RideSpdEx = Num;
                     break;
                 case E_AttrKind.PetAidMHp:
-                    RideMHpEx = (int)Num;
+                    RideMHpEx = Num;
                     // Mount HP changes max HP at once, so the fight status bar is refreshed too
                     // when a fight is running.
                     MaxHp = gGameRuleFunc.CalcMaxHp(tLv, Con, EMHpEx, SpringHp, RideMHpEx);
