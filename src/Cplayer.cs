@@ -2565,11 +2565,11 @@ public class Cplayer : CBasePlayer
         {
             if (DataMgrs.SkillData.FindRoleFirstSkill(Sex, HeadStyle) == wID)//判断是否性别初始技能
             {
-                wID = 15003;
+                wID = (ushort)E_BScWord.SkNormalSw;
             }
             if (wID == 0 || wID == (ushort)E_BScWord.SkNormalSw)
             {//有帐号所拥有的武器技能: 技能正常；没装备: 技能回归正常
-                ushort wEquItem = Equip[3].ID;
+                ushort wEquItem = Equip[(int)E_EquipIdx.Weapon].ID;
                 COneItemData data = DataMgrs.ItemData.GetOneItem(wEquItem);
                 iOrigID = gGameRuleFunc.GetNormalSkill(data.Kind, 0);
                 bDo = true;
@@ -3447,9 +3447,9 @@ public class Cplayer : CBasePlayer
     ///</returns>
     public byte Checktransceiver2()
     {
-        if (Equip[6].ID > 0)
+        if (Equip[(int)E_EquipIdx.SpeItem].ID > 0)
         {
-            return Game.Data.DataMgrs.ItemData.istransceiver(Equip[6].ID);
+            return Game.Data.DataMgrs.ItemData.istransceiver(Equip[(int)E_EquipIdx.SpeItem].ID);
         }
         return 0;
     }
